@@ -89,8 +89,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-
-		public T GetComponent<T> () => gameObject.GetComponent<T> ();
 	}
 
 	public class MonoBehaviour : Component

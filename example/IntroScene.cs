@@ -11,6 +11,8 @@ public class IntroScene : IDisposable
 {
 	readonly List<GameObject> objects = new List<GameObject> ();
 
+	readonly Image[] buttons;
+
 	public readonly PopUpManager popUpManager;
 
 	public IntroScene ()
@@ -18,7 +20,7 @@ public class IntroScene : IDisposable
 		var soundManager = Make ("SoundManager").AddComponent<SoundManager> ();
 		soundManager.audioSource = soundManager.gameObject.AddComponent<AudioSource> ();
 		soundManager.buttonClip = new AudioClip { name = "click" };
-		var buttons = new[] { "ok", "quitYes", "quitNo", "rateYes", "rateLater", "rateNever" }.Select (n => Make (n).AddComponent<Image> ()).ToArray ();
+		buttons = new[] { "ok", "quitYes", "quitNo", "rateYes", "rateLater", "rateNever" }.Select (n => Make (n).AddComponent<Image> ()).ToArray ();
 		popUpManager = Make ("PopUpManager").AddComponent<PopUpManager> ();
 		popUpManager.popUpCanvas = Make ("PopUpCanvas");
 		popUpManager.popUpCanvas.SetActive (false);
@@ -42,7 +44,7 @@ public class IntroScene : IDisposable
 		return gameObject;
 	}
 
-	public string ActiveButtons => string.Join (" ", new[] { popUpManager.okButton, popUpManager.appQuitYesButton, popUpManager.appQuitNoButton, popUpManager.rateYesButton, popUpManager.rateLaterButton, popUpManager.rateNeverButton }.Where (b => b.gameObject.activeSelf).Select (b => b.gameObject.name));
+	public string ActiveButtons => string.Join (" ", buttons.Where (b => b.gameObject.activeSelf).Select (b => b.gameObject.name));
 
 	public string State => $"popup open: {popUpManager.popUpCanvas.activeSelf} | heading: {popUpManager.popUpHeadingText.text} | message: {popUpManager.popUpMessageText.text} | buttons: {ActiveButtons} | NeverRate: {PlayerPrefs.GetInt ("NeverRate")} | playing: {Application.isPlaying}";
 

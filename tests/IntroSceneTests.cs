@@ -49,13 +49,15 @@ public class IntroSceneTests : IDisposable
 		Assert.Equal ("plays click", output.ToString ().Trim ());
 	}
 
-	[Fact]
-	public void QuitPopUpAsksWithYesAndNo ()
+	[Theory]
+	[InlineData ("displayApplicationQuitPopup", "Alert", "Are you sure you want to quit this game?", "quitYes quitNo")]
+	[InlineData ("showRatingPopup", "RATE THIS GAME", "How do you like this game? Help others by rating it on the AppStore", "rateYes rateLater rateNever")]
+	public void PopUpShowsItsTextsAndOnlyItsButtons (string method, string heading, string message, string buttons)
 	{
-		scene.popUpManager.displayApplicationQuitPopup ();
-		Assert.Equal ("Alert", scene.popUpManager.popUpHeadingText.text);
-		Assert.Equal ("Are you sure you want to quit this game?", scene.popUpManager.popUpMessageText.text);
-		Assert.Equal ("quitYes quitNo", scene.ActiveButtons);
+		scene.popUpManager.SendMessage (method);
+		Assert.Equal (heading, scene.popUpManager.popUpHeadingText.text);
+		Assert.Equal (message, scene.popUpManager.popUpMessageText.text);
+		Assert.Equal (buttons, scene.ActiveButtons);
 		Assert.True (scene.popUpManager.popUpCanvas.activeSelf);
 	}
 
@@ -64,17 +66,6 @@ public class IntroSceneTests : IDisposable
 	{
 		scene.popUpManager.quitGame ();
 		Assert.False (Application.isPlaying);
-	}
-
-	[Fact]
-	public void RatingPopUpShowsItsThreeButtons ()
-	{
-		scene.popUpManager.displayApplicationQuitPopup ();
-		scene.popUpManager.showRatingPopup ();
-		Assert.Equal ("RATE THIS GAME", scene.popUpManager.popUpHeadingText.text);
-		Assert.Equal ("How do you like this game? Help others by rating it on the AppStore", scene.popUpManager.popUpMessageText.text);
-		Assert.Equal ("rateYes rateLater rateNever", scene.ActiveButtons);
-		Assert.True (scene.popUpManager.popUpCanvas.activeSelf);
 	}
 
 	[Fact]

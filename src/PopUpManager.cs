@@ -104,7 +104,7 @@ public class PopUpManager : MonoBehaviour
 
 		// Heading and message texts are not set here, so they keep whatever the caller or an
 		// earlier popup left in them.
-		popUpCanvas.gameObject.SetActive (true);
+		popUpCanvas.SetActive (true);
 	}
 	//======================================================================
 
@@ -115,7 +115,7 @@ public class PopUpManager : MonoBehaviour
 	/// </summary>
 	public void OKPressed ()
 	{
-		popUpCanvas.gameObject.SetActive (false);
+		popUpCanvas.SetActive (false);
 		// Needs an object named "SoundManager" with a SoundManager component in the scene,
 		// otherwise GetComponent is called on null and throws.
 		GameObject.Find ("SoundManager").GetComponent <SoundManager> ().ButtonSoundClip ();
@@ -139,7 +139,7 @@ public class PopUpManager : MonoBehaviour
 		rateNeverButton.gameObject.SetActive (false);
 		popUpHeadingText.text = "Alert";
 		popUpMessageText.text = "Are you sure you want to quit this game?";
-		popUpCanvas.gameObject.SetActive (true);
+		popUpCanvas.SetActive (true);
 	}
 	//======================================================================
 
@@ -168,7 +168,7 @@ public class PopUpManager : MonoBehaviour
 		okButton.gameObject.SetActive (false);
 		popUpHeadingText.text = "RATE THIS GAME";
 		popUpMessageText.text = "How do you like this game? Help others by rating it on the AppStore";
-		popUpCanvas.gameObject.SetActive (true);
+		popUpCanvas.SetActive (true);
 	}
 	//======================================================================
 
@@ -178,7 +178,7 @@ public class PopUpManager : MonoBehaviour
 	/// </summary>
 	public void RatingYesPressed ()
 	{
-		popUpCanvas.gameObject.SetActive (false);
+		popUpCanvas.SetActive (false);
 		GameObject.Find ("SoundManager").GetComponent <SoundManager> ().ButtonSoundClip ();
 	}
 	//======================================================================
@@ -194,7 +194,7 @@ public class PopUpManager : MonoBehaviour
 		PlayerPrefs.SetInt ("NeverRate", 1);
 		PlayerPrefs.Save ();
 		GameObject.Find ("SoundManager").GetComponent <SoundManager> ().ButtonSoundClip ();
-		popUpCanvas.gameObject.SetActive (false);
+		popUpCanvas.SetActive (false);
 	}
 	//======================================================================
 

@@ -50,8 +50,6 @@ namespace UnityEngine
 			all.Add (this);
 		}
 
-		public GameObject gameObject => this;
-
 		public bool activeSelf { get; private set; } = true;
 
 		public void SetActive (bool value)

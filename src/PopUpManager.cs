@@ -109,9 +109,9 @@ public class PopUpManager : MonoBehaviour
 	//======================================================================
 
 
-	//============================ OkPressed () ============================
+	//============================ OKPressed () ============================
 	/// <summary>
-	/// Deactivake the pop up canvas and calls SoundManager's ButtonSoundclip () function to play the clip everytime the button is pressed.
+	/// Deactivates the pop up canvas and calls SoundManager's ButtonSoundClip () function to play the clip everytime the button is pressed.
 	/// </summary>
 	public void OKPressed ()
 	{
